@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no behaviour; adding a component changes nothing in the scene.
+/// </summary>
+public class CarCamerasController : MonoBehaviour {
+	
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Popup built from an image url, with its own touch and background events.
+/// </summary>
+public interface IPopupWithImg
+{
+	event AdActionString ClickButtonEvent;
+	event AdAction DisableAllTouchesEvent;
+	event AdAction EnableAllTouchesEvent;
+	event AdAction FalseBackFromBackgroundEvent;
+	void Initialize(Transform parent);
+	void ShowPopup(string imgUrl, string title, string message, string[] buttons);
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Common contract for providers; IsProviderEnable can be read and set.
+/// </summary>
+public interface IProvider
+{
+    event AdAction FalseBackFromBackgroundEvent;
+    bool IsProviderEnable { get; set; }
+
+    void Initialize(Transform parent, string[] ids);
+}

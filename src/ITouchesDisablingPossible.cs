@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Paired events that turn touch input on and off around an overlay.
+/// </summary>
+public interface ITouchesDisablingPossible {
+	event AdAction TouchesEnableEvent;
+	event AdAction TouchesDisableEvent;
+}

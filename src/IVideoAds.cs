@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Video-ad source; Availability tells whether a video can be checked and shown.
+/// </summary>
+public interface IVideoAds
+{
+	event AdActionInt VideoWatchedWithSuccessEvent;
+	event AdAction FailWhileWathchingVideoEvent;
+	event AdAction VideoWatchingCaneceledEvent;
+	
+	PMVideoAvailability Availability { get; }
+	
+	bool IsVideoAvailable();
+	void CacheVideo();
+	void ShowVideoForCoin();
+	
+	bool IsVideoEnable { get; set; }
+}

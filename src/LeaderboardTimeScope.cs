@@ -1,0 +1,9 @@
+public enum LeaderboardTimeScope
+{
+	/// <summary>
+	/// Lower-case names; callers may rely on these exact names.
+	/// </summary>
+	all,
+	today,
+	week
+}

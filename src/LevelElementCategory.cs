@@ -1,0 +1,45 @@
+public enum LevelElementCategory
+{
+	/// <summary>
+	/// None is the zero value; declaration order sets each int, so add new categories at the end
+	/// only.
+	/// </summary>
+	None,
+	Construction,
+	Military,
+	Desert,
+	Universal,
+	Buildings,
+	ShoppingMall,
+	City,
+	Docks,
+	AirPort,
+	ExtremeCrates,
+	ExtremeStreet,
+	Arab,
+	RoadSigns,
+	Venice,
+	Drift,
+	Roof,
+	DrivingTest,
+	AircraftCarrier,
+	CityEnvironment,
+	IslandCargo,
+	IslandNavy,
+	IslandMarina,
+	UniversalBoats,
+	CityRoundabout,
+	Emergency,
+	Farm,
+	Titanic,
+	GermanVillage,
+	RacingTrack,
+	Helicopter,
+	AirPlaneLand,
+	RedbullArena,
+	Quarry,
+	Asteroids,
+	Trials,
+	TopGear,
+	RaceTrack
+}

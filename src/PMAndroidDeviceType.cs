@@ -1,0 +1,7 @@
+public enum PMAndroidDeviceType
+{
+	/// <summary>
+	/// Only Unknown, value 0.
+	/// </summary>
+	Unknown
+}

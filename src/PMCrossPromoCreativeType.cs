@@ -1,0 +1,8 @@
+public enum PMCrossPromoCreativeType
+{
+	/// <summary>
+	/// rect follows as 2.
+	/// </summary>
+	fullscreen = 1,
+	rect
+}

@@ -1,0 +1,8 @@
+public enum PMResourceType
+{
+	/// <summary>
+	/// Resource groups reported by ResourceLoaded.
+	/// </summary>
+	bubbles,
+	resources
+}

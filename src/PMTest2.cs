@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class PMTest2 : MonoBehaviour {
+
+	void Start () {
+	}
+	
+	void OnDestroy() {
+		
+	}
+	
+	void OnGUI() {
+		
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Preference names for editor settings.
+/// </summary>
+public enum PrefNamesEditor
+{
+	GameSettings
+}

@@ -1,0 +1,36 @@
+public enum RemoteParamName
+{
+	/// <summary>
+	/// Remote config keys; the member names are used, so keep them as they are.
+	/// </summary>
+	MODE_POPUP_INTERVAL,
+	GAME_PROTECTION_POPUP_INTERVAL,
+	CRASH_AD_POPUP_INTERVAL,
+	END_GAME_AD_INTERVAL,
+	DISABLE_CONFIG_GESTURE,
+	ENABLE_FPS,
+	PERFORMANCE_CLASS_REDEFINE,
+	DISABLE_CURRENCY_CRASH_POPUP,
+	/// <summary>
+	/// Names ending in an underscore are written that way on purpose; keep the trailing underscore.
+	/// </summary>
+	VIDEO_AD_ITEM_COUNT_,
+	AD_ICON_BANNER_REPLACE_INTERVAL,
+	STARTING_CURRENCY_COUNT,
+	MORE_TIME_IAP_INCREASE,
+	CONTINUE_TIME_INCREASE,
+	PM_INTERACTIVE_ICON_KILL,
+	GAME_CONFIG_TIME_LIMIT_MULTIPLAYER,
+	CRASH_CONTINUE_TIME_BONUS,
+	FIRST_START_MENUS_SKIP,
+	GAME_MODE_BUTTONS_ORDER,
+	ENABLE_TIME_REWIND,
+	RATE_THIS_APP_FROM_BACKGROUND_INTERVAL,
+	DISPLAY_BUILD_INFO,
+	ENABLE_DEFAULT_BACKGROUND_BEHAVIOUR,
+	/// <summary>
+	/// Keep the trailing underscore, as with VIDEO_AD_ITEM_COUNT_ above.
+	/// </summary>
+	REQUIRED_STAR_COUNT_,
+	POPUP_TIME_LIMIT
+}
