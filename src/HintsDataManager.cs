@@ -143,7 +143,7 @@ public class HintsDataManager
 	
 	private string[] LoadHintSet(string fileName)
 	{
-        // Reads 12 consecutive words starting at Word_1. If any one is missing, the whole set is
+        // Reads 12 consecutive words starting at LoadingHints_01. If any one is missing, the whole set is
         // null, never a partial array.
         const int HintsCount = 12;
 
@@ -151,9 +151,9 @@ public class HintsDataManager
 
         for (int i = 0; i < HintsCount; i++)
         {
-            if (LanguageManager.wordsDictionary.ContainsKey((TextEnum)((int)TextEnum.Word_1 + i)))
+            if (LanguageManager.wordsDictionary.ContainsKey((TextEnum)((int)TextEnum.LoadingHints_01 + i)))
             {
-                hints[i] = LanguageManager.wordsDictionary[(TextEnum)((int)TextEnum.Word_1 + i)];
+                hints[i] = LanguageManager.wordsDictionary[(TextEnum)((int)TextEnum.LoadingHints_01 + i)];
             }
             else
             {

@@ -15,6 +15,8 @@ public delegate void PMAction<T,K>(T t, K k);
 public delegate void PMActionString(string value);
 public delegate void PMActionInt(int value);
 public delegate void PMActionStrings(string[] value);
+public delegate void AdActionDoubleString(string value1, string value2);
+public delegate void AdActionTripleString(string value1, string value2, string value3);
 
 /// <summary>
 /// Contract a platform plugin manager implements; game code subscribes to its events and calls its
@@ -23,138 +25,138 @@ public delegate void PMActionStrings(string[] value);
 public interface IPlatformPluginManager
 {
 	// Media and apps events
-	event AdActionStrings CheckAppsInstalledEvent;
+	event PMActionStrings CheckAppsInstalledEvent;
 	/// <summary>
 	/// Raised in pairs so the game can block touch input while an overlay is up and restore it
 	/// afterwards.
 	/// </summary>
-	event AdAction DisableAllTouchesEvent;
-	event AdAction EnableAllTouchesEvent;
-	event AdAction EndOfAdEvent;
-	event AdAction AdFailEvent;
+	event PMAction DisableAllTouchesEvent;
+	event PMAction EnableAllTouchesEvent;
+	event PMAction EndOfAdEvent;
+	event PMAction AdFailEvent;
 	
 	// Leaderboards and achievements events
 	event AdActionDoubleString GetWorldRankWithLeaderboardKeyEvent;
 	event AdActionDoubleString GetBestRankWithLeaderboardEvent;
-	event AdActionString GetWorldRankSucesfullEvent;
-	event AdAction GetWorldRankFailEvent;
-	event AdAction LoginInGCSuccessfullEvent;
-	event AdAction LoginInGCFailEvent;
-	event AdAction LoggedOutGCEvent;
-	event AdActionString GetBestRankSuccessEvent;
-	event AdAction GetBestRankFailEvent;
+	event PMActionString GetWorldRankSucesfullEvent;
+	event PMAction GetWorldRankFailEvent;
+	event PMAction LoginInGCSuccessfullEvent;
+	event PMAction LoginInGCFailEvent;
+	event PMAction LoggedOutGCEvent;
+	event PMActionString GetBestRankSuccessEvent;
+	event PMAction GetBestRankFailEvent;
 	
 	// Save game event
-	event AdActionInt CheckCloudSuccessEvent;
-	event AdAction CheckCloudFailEvent;
+	event PMActionInt CheckCloudSuccessEvent;
+	event PMAction CheckCloudFailEvent;
 	/// <summary>
 	/// Carries the loaded save data as raw bytes.
 	/// </summary>
-	event AdAction<byte[]> LoadCloudSuccessEvent;
-	event AdAction LoadCloudFailEvent;
-	event AdAction SaveCloudSuccessEvent;
-	event AdAction SaveCloudFailEvent;
-	event AdActionString SelectCloudSuccessEvent;
-	event AdAction SelectCloudFailEvent;
+	event PMAction<byte[]> LoadCloudSuccessEvent;
+	event PMAction LoadCloudFailEvent;
+	event PMAction SaveCloudSuccessEvent;
+	event PMAction SaveCloudFailEvent;
+	event PMActionString SelectCloudSuccessEvent;
+	event PMAction SelectCloudFailEvent;
 	
 	// pausing and responding
-	event AdAction BackFromBackgroundEvent;
-	event AdAction PluginManagerMakePauseEvent;
+	event PMAction BackFromBackgroundEvent;
+	event PMAction PluginManagerMakePauseEvent;
 	/// <summary>
 	/// Signals that the manager is ready for use; IsPluginManagerReady reports the same state.
 	/// </summary>
-	event AdAction PluginManagerIsReadyEvent;
-	event AdActionString StoreFailToOpenEvent;
-	event AdActionString StoreIsOpenEvent;
-	event AdActionString StoreWasClosedEvent;
+	event PMAction PluginManagerIsReadyEvent;
+	event PMActionString StoreFailToOpenEvent;
+	event PMActionString StoreIsOpenEvent;
+	event PMActionString StoreWasClosedEvent;
 	/// <summary>
 	/// String payload of the purchase events.
 	/// </summary>
-	event AdActionString PurchaseSucesfullEvent;
-	event AdActionString PurchaseFailEvent;
-	event AdAction RestoreInappsSuccessfullEvent;
-	event AdAction RestoreInappsFailEvent;
-	event AdAction InitInappsSuccessfullEvent;
-	event AdAction InitInappsFailEvent;
+	event PMActionString PurchaseSucesfullEvent;
+	event PMActionString PurchaseFailEvent;
+	event PMAction RestoreInappsSuccessfullEvent;
+	event PMAction RestoreInappsFailEvent;
+	event PMAction InitInappsSuccessfullEvent;
+	event PMAction InitInappsFailEvent;
 	
 	// promptUI
-	event AdActionString PopupButtonClickEvent;
-	event AdAction PopupCancelledEvent;
-	event AdActionString PromptWithOneFieldFinishedEvent;
+	event PMActionString PopupButtonClickEvent;
+	event PMAction PopupCancelledEvent;
+	event PMActionString PromptWithOneFieldFinishedEvent;
 	/// <summary>
 	/// Carries the values of a two-field prompt.
 	/// </summary>
 	event AdActionDoubleString PromptWithTwoFieldFinishedEvent;
-	event AdAction PromptCancelledEvent;
-	event AdAction UpdatePopupFinnishedEvent;
+	event PMAction PromptCancelledEvent;
+	event PMAction UpdatePopupFinnishedEvent;
 	
 	// video ads
-	event AdActionInt VideoWatchedWithSuccessEvent;
-	event AdAction FailWhileWathchingVideoEvent;
-	event AdAction VideoWatchingCancelledEvent;
+	event PMActionInt VideoWatchedWithSuccessEvent;
+	event PMAction FailWhileWathchingVideoEvent;
+	event PMAction VideoWatchingCancelledEvent;
 	
 	// offer walls
-	event AdAction FailWhileShowingOfferWallEvent;
-	event AdActionInt EarnPointsByOfferWallEvent;
+	event PMAction FailWhileShowingOfferWallEvent;
+	event PMActionInt EarnPointsByOfferWallEvent;
 	/// <summary>
 	/// Offer-wall point result carried with a string.
 	/// </summary>
-	event AdAction<int, string> GetOfferWallPointsEvent;
-	event AdActionInt GetAllOfferWallPointsEvent;
-	event AdAction FailToGetOfferWallPointsEvent;
+	event PMAction<int, string> GetOfferWallPointsEvent;
+	event PMActionInt GetAllOfferWallPointsEvent;
+	event PMAction FailToGetOfferWallPointsEvent;
 	
 	// video manager
-	event AdActionString ThumbnailReadyAtFilePathEvent;
-	event AdAction ThumbnailLoadErrorEvent;
-	event AdAction<Texture2D> ThumbnailLoadSuccessEvent;
-	event AdAction StartRecordingVideoEvent;
-	event AdAction StopRecordingVideoEvent;
-	event AdActionInt UploadVideoDidStartEvent;
+	event PMActionString ThumbnailReadyAtFilePathEvent;
+	event PMAction ThumbnailLoadErrorEvent;
+	event PMAction<Texture2D> ThumbnailLoadSuccessEvent;
+	event PMAction StartRecordingVideoEvent;
+	event PMAction StopRecordingVideoEvent;
+	event PMActionInt UploadVideoDidStartEvent;
 	/// <summary>
 	/// Upload progress as an int and a float.
 	/// </summary>
-	event AdAction<int, float> UploadVideoDidProgressEvent;
-	event AdActionInt UploadVideoDidCompleteEvent;
-	event AdAction VideoManagerWasClosedEvent;
+	event PMAction<int, float> UploadVideoDidProgressEvent;
+	event PMActionInt UploadVideoDidCompleteEvent;
+	event PMAction VideoManagerWasClosedEvent;
 	
 	// notification actions
-	event AdAction LaunchAfterLocalNotificationEvent;
-	event AdAction LaunchAfterRemoteNotificationEvent;
+	event PMAction LaunchAfterLocalNotificationEvent;
+	event PMAction LaunchAfterRemoteNotificationEvent;
 	/// <summary>
 	/// Launch parameters passed as a non-generic IDictionary.
 	/// </summary>
-	event AdAction<IDictionary> LaunchAfterRemoteNotificationWithParamsEvent;
+	event PMAction<IDictionary> LaunchAfterRemoteNotificationWithParamsEvent;
 	
 	// config
-	event AdAction RefreshConfigSuccessEvent;
-	event AdAction RefreshConfigFailEvent;
+	event PMAction RefreshConfigSuccessEvent;
+	event PMAction RefreshConfigFailEvent;
 	
 	// rate this app
-	event AdAction RateThisAppSuccessEvent;
-	event AdAction RateThisAppFailEvent;
-	event AdAction RateThisAppWasOpenEvent;
+	event PMAction RateThisAppSuccessEvent;
+	event PMAction RateThisAppFailEvent;
+	event PMAction RateThisAppWasOpenEvent;
 	
 	// Interactive icons
-	event AdAction<int,int> InteractiveIconWasShownEvent;
-	event AdAction<int,int> InteractiveIconWasHiddenEvent;
+	event PMAction<int,int> InteractiveIconWasShownEvent;
+	event PMAction<int,int> InteractiveIconWasHiddenEvent;
 	
 	// facebook
-	event AdAction FacebookIsInitializedEvent;
+	event PMAction FacebookIsInitializedEvent;
 	/// <summary>
 	/// Login result as the id and name pair in PMFacebookInfo; the next event carries the SDK's raw
 	/// FBResult.
 	/// </summary>
-	event AdAction<PMFacebookInfo> FacebookLoginCompletedEvent;
-	event AdAction<FBResult> FacebookLoginCompletedWithResultEvent;
-	event AdAction FacebookLoginFailEvent;
-	event AdAction FacebookInviteCompletedEvent;
-	event AdAction FacebookInviteFailEvent;
-	event AdAction FacebookShareCompletedEvent;
-	event AdAction FacebookShareFailEvent;
-	event AdAction FacebookAppRequestCompletedEvent;
-	event AdAction FacebookAppRequestFailEvent;
-	event AdActionString FacebookDeepLinkingEvent;
-	event AdAction LaunchAfterFBNotificationEvent;
+	event PMAction<PMFacebookInfo> FacebookLoginCompletedEvent;
+	event PMAction<FBResult> FacebookLoginCompletedWithResultEvent;
+	event PMAction FacebookLoginFailEvent;
+	event PMAction FacebookInviteCompletedEvent;
+	event PMAction FacebookInviteFailEvent;
+	event PMAction FacebookShareCompletedEvent;
+	event PMAction FacebookShareFailEvent;
+	event PMAction FacebookAppRequestCompletedEvent;
+	event PMAction FacebookAppRequestFailEvent;
+	event PMActionString FacebookDeepLinkingEvent;
+	event PMAction LaunchAfterFBNotificationEvent;
 	
 	// G+
 	event AdActionDoubleString ReceivePushEvent;
@@ -164,18 +166,18 @@ public interface IPlatformPluginManager
 	event AdActionTripleString ReceivePushWithParamsEvent;
 	
 	// CashPlay
-	event AdActionString CashPlayGameStartedEvent;
-	event AdActionString CashPlayGameFinishedEvent;
-	event AdAction CashPlayCanceledEvent;
-	event AdAction CashPlayErrorEvent;
-	event AdAction CashPlayCancelAfterBackgroundEvent;
+	event PMActionString CashPlayGameStartedEvent;
+	event PMActionString CashPlayGameFinishedEvent;
+	event PMAction CashPlayCanceledEvent;
+	event PMAction CashPlayErrorEvent;
+	event PMAction CashPlayCancelAfterBackgroundEvent;
 	
 	// Rewarding
-	event AdActionString FailToGetRewardEvent;
+	event PMActionString FailToGetRewardEvent;
 	/// <summary>
 	/// Reward result as a string with an int amount.
 	/// </summary>
-	event AdAction<string, int> GetRewardSuccessEvent;
+	event PMAction<string, int> GetRewardSuccessEvent;
 	
 	/// <summary>
 	/// Values loaded from remote configuration, keyed by string.

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public interface IPopupWithIcon
 {
-	event AdActionString ClickButtonEvent;
+	event PMActionString ClickButtonEvent;
 	bool IsAppInstalled(string appId);
 	void Initialize(Transform parent, string[] apps);
 	void ShowPopup(string appId, string title, string message, string[] buttons);

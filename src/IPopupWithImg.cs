@@ -5,10 +5,10 @@ using UnityEngine;
 /// </summary>
 public interface IPopupWithImg
 {
-	event AdActionString ClickButtonEvent;
-	event AdAction DisableAllTouchesEvent;
-	event AdAction EnableAllTouchesEvent;
-	event AdAction FalseBackFromBackgroundEvent;
+	event PMActionString ClickButtonEvent;
+	event PMAction DisableAllTouchesEvent;
+	event PMAction EnableAllTouchesEvent;
+	event PMAction FalseBackFromBackgroundEvent;
 	void Initialize(Transform parent);
 	void ShowPopup(string imgUrl, string title, string message, string[] buttons);
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public interface IProvider
 {
-    event AdAction FalseBackFromBackgroundEvent;
+    event PMAction FalseBackFromBackgroundEvent;
     bool IsProviderEnable { get; set; }
 
     void Initialize(Transform parent, string[] ids);

@@ -4,6 +4,6 @@ using UnityEngine;
 /// Paired events that turn touch input on and off around an overlay.
 /// </summary>
 public interface ITouchesDisablingPossible {
-	event AdAction TouchesEnableEvent;
-	event AdAction TouchesDisableEvent;
+	event PMAction TouchesEnableEvent;
+	event PMAction TouchesDisableEvent;
 }

@@ -5,9 +5,9 @@ using UnityEngine;
 /// </summary>
 public interface IVideoAds
 {
-	event AdActionInt VideoWatchedWithSuccessEvent;
-	event AdAction FailWhileWathchingVideoEvent;
-	event AdAction VideoWatchingCaneceledEvent;
+	event PMActionInt VideoWatchedWithSuccessEvent;
+	event PMAction FailWhileWathchingVideoEvent;
+	event PMAction VideoWatchingCaneceledEvent;
 	
 	PMVideoAvailability Availability { get; }
 	

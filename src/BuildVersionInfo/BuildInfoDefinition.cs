@@ -24,17 +24,13 @@ namespace BuildVersionInfo
 			BuildVersion = buildVersion;
 		}
 		
-		/// <summary>
-		/// Private setters mean XmlSerializer will not fill these from XML; only the constructor
-		/// sets them.
-		/// </summary>
-		public BuildInfoType BuildType { get; private set; }
+		public BuildInfoType BuildType { get; set; }
 		
-		public DateTime BuildDate { get; private set; }
+		public DateTime BuildDate { get; set; }
 		
-		public int BuildCount { get; private set; }
+		public int BuildCount { get; set; }
 		
-		public string BuildVersion { get; private set; }
+		public string BuildVersion { get; set; }
 		
 		public override string ToString()
 		{

@@ -341,7 +341,7 @@ namespace Performance
                 {
                     if (functionalityParams.classParams != null && functionalityParams.classParams.Length > 0)
                     {
-                        if (Enum.IsDefined(typeof (PerformanceFunctionality), (int)functionalityParams.classParams[0].performanceClass))
+                        if (Enum.IsDefined(typeof (DevicePerformanceClass), functionalityParams.classParams[0].performanceClass))
                         {
                             return functionalityParams.classParams[0].performanceClass;
                         }
