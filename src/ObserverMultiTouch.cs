@@ -6,3 +6,5 @@ using UnityEngine;
 public delegate void MultiTouchDelegate(ObserverMultiTouch touch);
 
 public delegate void MultiTouchDispatchDelegate();
+
+public class ObserverMultiTouch : MonoBehaviour {}

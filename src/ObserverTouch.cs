@@ -4,3 +4,5 @@ using UnityEngine;
 /// Receives the collider touch that raised the event.
 /// </summary>
 public delegate void ObserverColliderTouchEventHandler ( ObserverTouch touch ) ;
+
+public class ObserverTouch : MonoBehaviour {}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class BoatController : MonoBehaviour
+{
+	public float steerSensivity;
+	public bool autoReverse;
+}

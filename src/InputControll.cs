@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class InputControll : MonoBehaviour
+{
+	public float Value;
+}

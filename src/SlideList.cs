@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SlideList : MonoBehaviour
+{
+	public Vector2 VisibleArea;
+}
