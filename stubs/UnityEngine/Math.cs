@@ -188,8 +188,6 @@ namespace UnityEngine
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Sign(float f) { return f >= 0 ? 1 : -1; }
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
-		public static float Min(float a, float b) { return a < b ? a : b; }
-		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01(float v) { return Clamp(v, 0, 1); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
@@ -198,7 +196,6 @@ namespace UnityEngine
 	public static class Random
 	{
 		public static int Range(int min, int max) { return EngineHost.rng.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)EngineHost.rng.NextDouble() * (max - min); }
 	}
 
 	public struct Keyframe

@@ -11,7 +11,6 @@ namespace UnityEngine
 		public static float deltaTime { get { return EngineHost.FrameLength; } }
 		public static float time { get { return (float)EngineHost.t; } }
 		public static float realtimeSinceStartup { get { return (float)EngineHost.t; } }
-		public static int frameCount { get { return EngineHost.frame; } }
 	}
 
 	public static class Screen
@@ -112,12 +111,6 @@ namespace UnityEngine
 				if (o != null) { o.name = n; return o; }
 			}
 			return null;
-		}
-
-		public static Object Load(string path, Type systemTypeInstance)
-		{
-			Object o = Load(path);
-			return systemTypeInstance.IsInstanceOfType(o) ? o : null;
 		}
 	}
 }
