@@ -83,7 +83,6 @@ namespace UnityEngine
 				}
 				return own;
 			}
-			set { own = sharedMesh = value; }
 		}
 	}
 
@@ -94,7 +93,7 @@ namespace UnityEngine
 		public string text { get; internal set; }
 	}
 
-	public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+	public enum CameraClearFlags { Skybox = 1, Color = 2 }
 
 	public class Camera : Behaviour
 	{
