@@ -233,8 +233,7 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void SaveHintsFileWritesDefaultHintsXml()
 	{
-		string dir = "Assets/Resources/Hints", file = dir + "/defaultHints.txt";
-		Directory.CreateDirectory(dir);
+		string file = "Assets/Resources/Hints/defaultHints.txt", shipped = File.ReadAllText(file);
 		try
 		{
 			HintsDataManager.Instance.SaveHintsFile(new[] { "Go slow", "Look back" });
@@ -244,8 +243,7 @@ public class MenuTests : SceneTest
 		}
 		finally
 		{
-			File.Delete(file);
-			Directory.Delete(dir);
+			File.WriteAllText(file, shipped);
 		}
 	}
 
