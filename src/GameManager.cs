@@ -41,6 +41,7 @@ public class GameManager : MonoBehaviour
 	public void RestartGame()
 	{
 		if (GameRestart != null) GameRestart();
+		if (VehicleLoaded != null) VehicleLoaded();
 		if (LevelLoaded != null) LevelLoaded();
 	}
 }

@@ -55,17 +55,17 @@ public class DrivingTests : SceneTest
 	public void ARestartedLevelRunsOneCountdownAgain()
 	{
 		GameManager gm = Countdown();
-		EngineHost.RunFor(2.5f);
+		EngineHost.RunFor(4.5f);
 		gm.RestartGame();
-		string seen = "";
+		string seen = Shown(0) + ",";
 		for (int i = 0; i < 330; i++)
 		{
 			string text = font.text;
 			EngineHost.Frame();
 			if (font.text != text)
-				seen += font.text + ",";
+				seen += Shown(0) + ",";
 		}
-		Assert.Equal("3,2,1,GO!,,", seen);
+		Assert.Equal("GO!:111000111,3:110000111,2:100000111,1:000000111,GO!:000111111D,:000111000D,", seen);
 	}
 
 	[Fact]
