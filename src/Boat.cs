@@ -31,10 +31,10 @@ public class Boat : Vehicle
 
 	public override bool ManualReverse {
 		get {
-			return BoatController.autoReverse;
+			return !BoatController.autoReverse;
 		}
 		set {
-			BoatController.autoReverse = value;
+			BoatController.autoReverse = !value;
 		}
 	}
 }

@@ -76,9 +76,9 @@ public class DrivingTests : SceneTest
 		c.steerSensivity = 0.2f;
 		c.autoReverse = true;
 		Assert.Equal(0.2f, boat.SteeringSensitivity);
-		Assert.True(boat.ManualReverse);
+		Assert.False(boat.ManualReverse);
 		boat.SteeringSensitivity = 0.7f;
-		boat.ManualReverse = false;
+		boat.ManualReverse = true;
 		Assert.Equal(0.7f, c.steerSensivity);
 		Assert.False(c.autoReverse);
 	}
