@@ -50,7 +50,7 @@ public class DestroyAnimOnSpecifiedDevices : MonoBehaviour
 
             // Remote arrays replace the inspector-built ones on the cached object, so later calls
             // keep using them.
-            if (remoteFunctionality != null && remoteFunctionality.DevicesDefined)
+            if (remoteFunctionality != null)
             {
                 if (remoteFunctionality.DevicesDefined)
                     specifiedFunctionality.deviceParams = remoteFunctionality.deviceParams;

@@ -46,7 +46,7 @@ public class DisableSkyboxOnDevices : MonoBehaviour
 	{
 		InitSpecifiedDevices();
 		DisabledFunctionalityParams remoteSettings = DevicePerformance.Instance.GetRemoteSettings(specifiedFunctionalityParams.functionalityType);
-		if (remoteSettings != null && remoteSettings.DevicesDefined)
+		if (remoteSettings != null)
 		{
 			if (remoteSettings.DevicesDefined)
 			{

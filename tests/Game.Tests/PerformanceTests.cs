@@ -215,9 +215,9 @@ public class PerformanceTests : SceneTest
 	[InlineData("iPhone4,1", DevicePerformanceClass.Medium_Fast, null, true)]
 	[InlineData("iPhone4,1", DevicePerformanceClass.Medium, null, false)]
 	[InlineData("iPhone4,1", DevicePerformanceClass.Medium, "<device name=\"iPhone4S\"/>", true)]
-	[InlineData("iPhone4,1", DevicePerformanceClass.Medium, "<class name=\"Fast\"/>", false)]
+	[InlineData("iPhone4,1", DevicePerformanceClass.Medium, "<class name=\"Fast\"/>", true)]
 	[InlineData("iPhone3,1", DevicePerformanceClass.Slow, "<device name=\"iPad2\"/><class name=\"None\"/>", false)]
-	public void DestroyAnimTakesTheClassThresholdAndRemoteListsWithDevices(string model, DevicePerformanceClass threshold, string remote, bool destroyed)
+	public void DestroyAnimTakesTheClassThresholdAndTheRemoteLists(string model, DevicePerformanceClass threshold, string remote, bool destroyed)
 	{
 		Model(model);
 		Init("MIRRORS", F(remote));
@@ -254,6 +254,10 @@ public class PerformanceTests : SceneTest
 		Remote("SKYBOX", F("<device name=\"iPod5\"/>"));
 		Assert.Equal(CameraClearFlags.Skybox, camera.clearFlags);
 		DevicePerformance.Instance.SetPerformanceClass(DevicePerformanceClass.Slow);
+		Assert.Equal(CameraClearFlags.Color, camera.clearFlags);
+		Remote("SKYBOX", F("<device name=\"iPod5\"/>"));
+		Assert.Equal(CameraClearFlags.Skybox, camera.clearFlags);
+		Remote("SKYBOX", F("<class name=\"Fast\"/>"));
 		Assert.Equal(CameraClearFlags.Color, camera.clearFlags);
 	}
 
