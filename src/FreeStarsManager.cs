@@ -92,11 +92,11 @@ public class FreeStarsManager
             if (!string.IsNullOrEmpty(str))
             {
                 // A trailing ';' yields one extra empty entry, which the loop never reads. A
-                // stored string with fewer entries than levels, or a non-bool entry, throws.
+                // level with no stored entry, or a non-bool entry, reads as unclaimed.
                 arrayFromStr = str.Split(';');
-                for (int i = 0; i < tmp.Length; i++)
+                for (int i = 0; i < tmp.Length && i < arrayFromStr.Length; i++)
                 {
-                    tmp[i] = bool.Parse(arrayFromStr[i]);
+                    bool.TryParse(arrayFromStr[i], out tmp[i]);
                 }
             }
             else

@@ -312,6 +312,8 @@ public class StoreToolsTests : SceneTest
 		Assert.True(new FreeStarsManager().IsFreeStarAlreadyUnlockedOnThisLevel());
 		Select(GameMode.Career1, VehicleType.Hilux2, "level3");
 		Assert.False(new FreeStarsManager().IsFreeStarAlreadyUnlockedOnThisLevel());
+		PlayerPrefs.SetString("FreeStars_Career1_Hilux2", "True;damaged");
+		Assert.False(new FreeStarsManager().IsFreeStarAlreadyUnlockedOnThisLevel());
 	}
 
 	[Theory]
