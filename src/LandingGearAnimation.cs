@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 public class LandingGearAnimation : MonoBehaviour {
 	private static LandingGearAnimation instance;
 	public Animation LandingGearAnim;
@@ -26,8 +25,6 @@ public class LandingGearAnimation : MonoBehaviour {
 	{
 		Instance.showHideLandingGear(animationLandingGear);
 	}
-	static Dictionary<string, int> adr;
-	static Dictionary<string, int> ads;
 	void showHideLandingGear(LandingGearState animationLandingGear)
 	{
 		// A request for the current state returns early, so clips never replay for a repeated
